@@ -626,6 +626,80 @@ namespace PrintCtrl
         }
 
         /*******************************************************************
+		int ReadDeviceStatus(int iDevNum)
+		功能：发送"DLE EOT n"(n = 1, 2, 3)读取打印机实时状态，转换为STATUS_*状态值
+
+		每个命令读回一个状态字节，按ESC/POS标准位含义，自上而下第一个成立的行给出结果：
+		  写入或读取失败，或没有读到数据                   STATUS_OFFLINE
+		  n=1 0x08 脱机，且 n=2 0x04 上盖打开              STATUS_COVEROPEN
+		                    n=2 0x20 缺纸停止打印          STATUS_PAPEREND
+		                    n=2 0x08 按键走纸中            STATUS_PRINTING
+		                    n=2 0x40 发生错误，且 n=3 0x20 不可恢复错误  STATUS_ABNORMAL
+		                                          n=3 0x08 切刀错误      STATUS_CUTTER_ERROR
+		                                          n=3 0x40 自动恢复错误  STATUS_STOPPRINT
+		                                          n=3 0x04 可恢复错误    STATUS_PRINT_UNDONE
+		                                          其他                   STATUS_ABNORMAL
+		  n=1 0x20 等待联机恢复                            STATUS_CLEAR_STOPPRINT_END
+		  n=1 0x08 脱机 (n=2 无原因)                       STATUS_OFFLINE
+		  其他                                             STATUS_OK
+		*************************************************************************/
+        private unsafe int ReadDeviceStatus(int iDevNum)
+        {
+            byte[] pStatusCommand = new byte[3];
+            byte[] cStatus = new byte[4];					// cStatus[n] 保存"DLE EOT n"读回的状态字节
+            int dwWriteLen = -1;
+            int dwReadLen = -1;
+            int n;
+
+            for (n = 1; n <= 3; n++)
+            {
+                pStatusCommand[0] = 0x10;
+                pStatusCommand[1] = 0x04;
+                pStatusCommand[2] = (byte)n;
+                if ((ByWritePort(iDevNum, pStatusCommand, 3, ref dwWriteLen) != 0) || (dwWriteLen != 3))
+                {
+                    return STATUS_OFFLINE;
+                }
+
+                fixed (byte* pStatus = &cStatus[n])
+                {
+                    if ((ByReadPort(iDevNum, pStatus, 1, ref dwReadLen) != 0) || (dwReadLen != 1))
+                    {
+                        return STATUS_OFFLINE;
+                    }
+                }
+            }
+
+            if ((cStatus[1] & 0x08) != 0)
+            {
+                if ((cStatus[2] & 0x04) != 0)
+                    return STATUS_COVEROPEN;
+                if ((cStatus[2] & 0x20) != 0)
+                    return STATUS_PAPEREND;
+                if ((cStatus[2] & 0x08) != 0)
+                    return STATUS_PRINTING;
+                if ((cStatus[2] & 0x40) != 0)
+                {
+                    if ((cStatus[3] & 0x20) != 0)
+                        return STATUS_ABNORMAL;
+                    if ((cStatus[3] & 0x08) != 0)
+                        return STATUS_CUTTER_ERROR;
+                    if ((cStatus[3] & 0x40) != 0)
+                        return STATUS_STOPPRINT;
+                    if ((cStatus[3] & 0x04) != 0)
+                        return STATUS_PRINT_UNDONE;
+                    return STATUS_ABNORMAL;
+                }
+            }
+
+            if ((cStatus[1] & 0x20) != 0)
+                return STATUS_CLEAR_STOPPRINT_END;
+            if ((cStatus[1] & 0x08) != 0)
+                return STATUS_OFFLINE;
+            return STATUS_OK;
+        }
+
+        /*******************************************************************
 		int STDMETHODCALLTYPE PrintJob()
 		功能：打印任务
 		*************************************************************************/
@@ -785,7 +859,7 @@ namespace PrintCtrl
                 // Whole records only; with 8 bytes read, records 0 and 1 are checked.
                 for (i = 0; i < (dwGetASBDataLen / 4); i++)
                 {
-                    if ((cGetASBData[i * 4] & 0x10) == 0x01)
+                    if ((cGetASBData[i * 4] & 0x10) == 0x10)
                         bBufFull = true;
                     else
                         bBufFull = false;
@@ -965,6 +1039,41 @@ namespace PrintCtrl
             }
 
             return OPERATION_OK;
+        }
+
+        /*******************************************************************
+		 int STDMETHODCALLTYPE CheckFunction(int iDevNum)
+		 功能：检查打印控制功能（自动状态返回ASB）是否可用
+        参数：
+            iDevNum  标识端口设备的序号
+
+        返回值:
+            STATUS_PRNCTRL       ASB命令读回完整的4字节状态值
+            STATUS_NOPRNCTRL     发送失败，或该ASB命令没有状态值可以返回
+	*************************************************************************/
+        public unsafe int CheckFunction(int iDevNum)
+        {
+            byte[] cGetASBData = new byte[100];		//保存读状态数据
+            int dwGetASBDataLen = 0;
+            int dwReadLen;
+
+            if (SendASBCommand(iDevNum) != OPERATION_OK)
+            {
+                return STATUS_NOPRNCTRL;
+            }
+
+            // As in OpenDevPort, the printer is given 200 ms to answer before reading.
+            System.Threading.Thread.Sleep(200);
+            fixed (byte* pcGetASBData = cGetASBData)
+            {
+                dwReadLen = ByReadASBStatus(iDevNum, pcGetASBData, 100, ref dwGetASBDataLen);
+            }
+
+            if ((dwReadLen == BY_PORT_SUCCESS) && (dwGetASBDataLen > 0) && ((dwGetASBDataLen % 4) == 0))
+            {
+                return STATUS_PRNCTRL;
+            }
+            return STATUS_NOPRNCTRL;
         }
 
         /*******************************************************************
