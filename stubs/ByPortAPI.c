@@ -123,13 +123,14 @@ int BySetClaseUSBName(int n, int iType, const char *cDevName)
 
 int BySetNet(int n, const char *cIPAddrBuf, int iPortID)
 {
-    if (!Valid(n) || cIPAddrBuf == NULL || iPortID < 1 || iPortID > 65535)
+    struct sockaddr_in addr = {0};
+
+    if (!Valid(n) || cIPAddrBuf == NULL || iPortID < 1 || iPortID > 65535 ||
+        inet_pton(AF_INET, cIPAddrBuf, &addr.sin_addr) != 1)
         return BY_PARAMETER_ERROR;
-    memset(&dev[n].addr, 0, sizeof dev[n].addr);
-    if (inet_pton(AF_INET, cIPAddrBuf, &dev[n].addr.sin_addr) != 1)
-        return BY_PARAMETER_ERROR;
-    dev[n].addr.sin_family = AF_INET;
-    dev[n].addr.sin_port = htons((unsigned short)iPortID);
+    addr.sin_family = AF_INET;
+    addr.sin_port = htons((unsigned short)iPortID);
+    dev[n].addr = addr;
     dev[n].iType = PORT_NET;
     return BY_PORT_SUCCESS;
 }
