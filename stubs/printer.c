@@ -48,11 +48,11 @@ static unsigned char Status(int n)
     return c;
 }
 
-/* One automatic-status record in the layout that CheckJob reads: byte 2 bit 0x40 the cover (set
-   as well in the record that reports a finished job), bit 0x20 paper end. */
-static void SendRecord(int fd, int bDone)
+/* One automatic-status record in the layout that CheckJob reads: byte 2 bit 0x40 the cover, bit
+   0x20 paper end. */
+static void SendRecord(int fd)
 {
-    unsigned char cRecord[4] = {0, 0, (bCoverOpen || bDone ? 0x40 : 0) | (bPaperOut ? 0x20 : 0), 0};
+    unsigned char cRecord[4] = {0, 0, (bCoverOpen ? 0x40 : 0) | (bPaperOut ? 0x20 : 0), 0};
 
     if (write(fd, cRecord, 4) != 4)
         perror("write");
@@ -90,7 +90,7 @@ static size_t Command(int fd, const unsigned char *p, size_t iLen)
         if (iLen < 3)
             return 0;
         if (bAutoStatus)
-            SendRecord(fd, 0);
+            SendRecord(fd);
         return 3;
     }
     if (p[0] == 0x1d && iLen > 1 && p[1] == 0x56) {           /* GS V m [n] */
@@ -100,10 +100,8 @@ static size_t Command(int fd, const unsigned char *p, size_t iLen)
         if (iLen < iNeed)
             return 0;
         printf("-------------------- cut --------------------\n");
-        if (bAutoStatus) {
-            SendRecord(fd, 1);
-            SendRecord(fd, 0);
-        }
+        if (bAutoStatus)                                      /* the job has ended */
+            SendRecord(fd);
         return iNeed;
     }
     if ((p[0] == 0x10 || p[0] == 0x1b || p[0] == 0x1d) && iLen < 2)

@@ -894,13 +894,10 @@ namespace PrintCtrl
                         return STATUS_STOPPRINT;
                     }
 
-                    // An open cover sets bPrintDone, and the flag stays set for later records and
-                    // passes. A later record with the cover closed and paper present then returns
-                    // STATUS_PRINT_DONE.
-                    if (bCoverOpen)
-                    {
-                        bPrintDone = true;
-                    }
+                    // Any other record is the printer's report that the job has ended: with the
+                    // paper out it is STATUS_PRINT_UNDONE, with the cover closed STATUS_PRINT_DONE,
+                    // and with the cover open polling goes on until a later record.
+                    bPrintDone = true;
 
                     if (bPrintDone)
                     {

@@ -67,17 +67,17 @@ namespace PrintCtrl.Tests
         }
 
         [Theory]
-        [InlineData(new byte[] { 0, 0, 0x40, 0, 0, 0, 0, 0 }, STATUS_PRINT_DONE)]
-        [InlineData(new byte[] { 0, 0, 0x40, 0, 0, 0, 0x20, 0 }, STATUS_PRINT_UNDONE)]
+        [InlineData(new byte[] { 0, 0, 0, 0 }, STATUS_PRINT_DONE)]
+        [InlineData(new byte[] { 0, 0, 0x40, 0, 0, 0, 0, 0 }, STATUS_PRINT_DONE)]        // cover open, then closed
+        [InlineData(new byte[] { 0, 0, 0x20, 0 }, STATUS_PRINT_UNDONE)]
         [InlineData(new byte[] { 0, 0, 0, 0x40 }, STATUS_STOPPRINT)]
-        [InlineData(new byte[] { 0x10, 0, 0, 0 }, STATUS_ABNORMAL)]
+        [InlineData(new byte[] { 0x10, 0, 0, 0 }, STATUS_ABNORMAL)]                       // buffer full
         [InlineData(new byte[] { 0, 0, 0x40, 0, 0, 0 }, STATUS_ABNORMAL)]
-        [InlineData(new byte[0], STATUS_DEVTIMEOUT)]
+        [InlineData(new byte[] { 0, 0, 0x40, 0 }, STATUS_DEVTIMEOUT)]                     // cover still open
         public void CheckJobReadsTheAutomaticStatusRecords(byte[] records, int expected)
         {
             Assert.Equal(OPERATION_OK, Open());
-            if (records.Length > 0)
-                printer.Push(records);
+            printer.Push(records);
 
             Assert.Equal(expected, function.CheckJob(DeviceNum, 1000));
         }

@@ -13,7 +13,8 @@ namespace PrintCtrl.Tests
 {
     /// <summary>
     /// The printer that a test plays on 127.0.0.1, one connection at a time. It answers DLE EOT n
-    /// from States, GS a with a record while AsbOn, GS V with AfterCut, and keeps all it received.
+    /// from States, GS a with a record while AsbOn, GS V (the job's end) with a record of a
+    /// printer without faults, and keeps all it received.
     /// </summary>
     sealed class TestPrinter : IDisposable
     {
@@ -23,7 +24,6 @@ namespace PrintCtrl.Tests
         public byte[][] States = { Ready };
         public bool Silent;
         public bool AsbOn = true;
-        public byte[] AfterCut = { 0, 0, 0x40, 0, 0, 0, 0, 0 };
         public int Polls;
 
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -100,7 +100,7 @@ namespace PrintCtrl.Tests
                 }
                 else if (p[i] == 0x1d && p[i + 1] == 0x56)
                 {
-                    client.Send(AfterCut);
+                    client.Send(new byte[4]);
                     i += 2;
                 }
             }
