@@ -539,7 +539,7 @@ namespace PrintCtrl
 
             // GetTickCount wraps after about 49.7 days; start plus timeout can then overflow Int32
             // or be smaller than a later tick, which changes how long the loop runs.
-            iStartTime = Convert.ToInt32(GetTickCount());
+            iStartTime = GetTickCount();
             // Example: a start tick of 5000 and a timeout of 1000 give an end tick of 6000.
             iEndTime = iStartTime + iTimeOut;
 
@@ -570,7 +570,7 @@ namespace PrintCtrl
                     case STATUS_COVEROPEN:
                     case STATUS_PAPEREND:
                     case STATUS_CUTTER_ERROR:
-                        iStartTime = Convert.ToInt32(GetTickCount());
+                        iStartTime = GetTickCount();
                         break;
                     case STATUS_STOPPRINT:
                         // A failed clear command is reported as offline, because the port could
@@ -581,7 +581,7 @@ namespace PrintCtrl
                         }
                         else
                         {
-                            iStartTime = Convert.ToInt32(GetTickCount());
+                            iStartTime = GetTickCount();
                             break;
                         }
                     case STATUS_CLEAR_STOPPRINT_END:
@@ -591,7 +591,7 @@ namespace PrintCtrl
                         }
                         else
                         {
-                            iStartTime = Convert.ToInt32(GetTickCount());
+                            iStartTime = GetTickCount();
                             break;
                         }
                     // After a status reset is sent, polling continues with a fresh window.
@@ -602,7 +602,7 @@ namespace PrintCtrl
                         }
                         else
                         {
-                            iStartTime = Convert.ToInt32(GetTickCount());
+                            iStartTime = GetTickCount();
                             break;
                         }
                     // A printer that is busy printing is treated as ready.
@@ -830,7 +830,7 @@ namespace PrintCtrl
             iStatus = STATUS_PRINT_DONE;
             int dwReadLen;
             int i = 0;
-            iStartTime = Convert.ToInt32(GetTickCount());		//超时计时开始
+            iStartTime = GetTickCount();		//超时计时开始
             iEndTime = iStartTime + iTimeOut;
             while (iStartTime < iEndTime)
             {
@@ -851,7 +851,7 @@ namespace PrintCtrl
 
                 // A successful read whose length is not a multiple of 4 cannot be split into
                 // records and is reported as abnormal. Example: 6 bytes gives 6 % 4 = 2.
-                if ((dwReadLen == (int)BY_PORT_SUCCESS) && (dwGetASBDataLen > 0) && ((dwGetASBDataLen % 4) != 0))
+                if ((dwReadLen == BY_PORT_SUCCESS) && (dwGetASBDataLen > 0) && ((dwGetASBDataLen % 4) != 0))
                 {
                     return STATUS_ABNORMAL;
                 }
@@ -919,7 +919,7 @@ namespace PrintCtrl
                 // A 50 ms pause between polls, after which the clock is read again for the timeout
                 // test.
                 System.Threading.Thread.Sleep(50);
-                iStartTime = Convert.ToInt32(GetTickCount());
+                iStartTime = GetTickCount();
             }//end while 
 
             // STATUS_DEVTIMEOUT tells the caller that the job may still be running and that
