@@ -488,12 +488,12 @@ namespace PrintCtrl
                 {
                     // The managed buffer is pinned so the native read can write into it; the
                     // pointer is valid only inside this block.
-                    fixed (byte* TempBuffer2 = TempBuffer)
+                    fixed (byte* pTempBuffer = TempBuffer)
                     {
                         // The read length reuses STATUS_PRINT_UNDONE (10), which matches the size
                         // of TempBuffer; changing either value alone lets the native call write
                         // past the buffer.
-                        if (ByReadPort(iDevNum, TempBuffer2, STATUS_PRINT_UNDONE, ref dwReadLen) != 0)
+                        if (ByReadPort(iDevNum, pTempBuffer, STATUS_PRINT_UNDONE, ref dwReadLen) != 0)
                         {
                             CloseDevPort(iDevNum);
                             iOpenPortCount++;
@@ -824,7 +824,7 @@ namespace PrintCtrl
             int dwGetASBDataLen = 0;
             bool bBufFull = false;
             bool bCoverOpen = false;
-            bool bPagerEnd = false;
+            bool bPaperEnd = false;
             bool bPrintDone = false;
             bool bStopPrint = false;
             iStatus = STATUS_PRINT_DONE;
@@ -842,11 +842,11 @@ namespace PrintCtrl
                 }
 
 
-                fixed (byte* pcGetASBDAta = cGetASBData)
+                fixed (byte* pcGetASBData = cGetASBData)
                 {
                     // The native return code is stored in dwReadLen, while the byte count arrives
                     // in dwGetASBDataLen.
-                    dwReadLen = ByReadASBStatus(iDevNum, pcGetASBDAta, 100, ref dwGetASBDataLen);
+                    dwReadLen = ByReadASBStatus(iDevNum, pcGetASBData, 100, ref dwGetASBDataLen);
                 }
 
                 // A successful read whose length is not a multiple of 4 cannot be split into
@@ -877,9 +877,9 @@ namespace PrintCtrl
                         bStopPrint = true;
 
                     if ((cGetASBData[2 + i * 4] & 0x20) == 0)
-                        bPagerEnd = false;
+                        bPaperEnd = false;
                     else
-                        bPagerEnd = true;
+                        bPaperEnd = true;
 
                     // The checks run in order of priority: a full buffer first, then stop-print,
                     // then cover and paper state.
@@ -901,7 +901,7 @@ namespace PrintCtrl
 
                     if (bPrintDone)
                     {
-                        if (bPagerEnd)
+                        if (bPaperEnd)
                         {
                             return STATUS_PRINT_UNDONE;
                         }
@@ -912,7 +912,7 @@ namespace PrintCtrl
                                 return STATUS_PRINT_DONE;
                             }
 
-                        }//end if (PagerEnd)
+                        }//end if (bPaperEnd)
                     }//end if (bPrintDone)
                 }//end for	
 
