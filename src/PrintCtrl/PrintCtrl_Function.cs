@@ -33,8 +33,7 @@ namespace PrintCtrl
 
         #region 打印机状态标识
         /// <summary>
-        /// Status codes returned by PrinterIsReady and CheckJob. Some of them, such as
-        /// STATUS_PRINT_UNDONE, are also reused as byte values and buffer sizes.
+        /// Status codes returned by PrinterIsReady and CheckJob.
         /// </summary>
         public const int STATUS_OK = 1;
         public const int STATUS_STOPPRINT = 2;
@@ -424,9 +423,8 @@ namespace PrintCtrl
         {
             // Four bytes are allocated but only the first three are sent.
             byte[] pBeforeInitStatus = new byte[4];		// 发送初始化命令前读回的设备状态
-            // The buffer size comes from a status constant whose value is 10; it must stay at
-            // least as large as the read length below.
-            byte[] TempBuffer = new byte[STATUS_PRINT_UNDONE]; 			// 读端口数据的临时存储空间
+            // The buffer must stay at least as large as the read length below.
+            byte[] TempBuffer = new byte[10]; 			// 读端口数据的临时存储空间
             int dwWriteLen = -1;							// 保存向打印机写入时实际成功写入的字节数
             int dwReadLen = -1;								// 保存从打印机读取状态时实际成功读取的字节数
             int iOpenPortCount = 0;						//尝试打开端口的次数
@@ -490,10 +488,9 @@ namespace PrintCtrl
                     // pointer is valid only inside this block.
                     fixed (byte* pTempBuffer = TempBuffer)
                     {
-                        // The read length reuses STATUS_PRINT_UNDONE (10), which matches the size
-                        // of TempBuffer; changing either value alone lets the native call write
-                        // past the buffer.
-                        if (ByReadPort(iDevNum, pTempBuffer, STATUS_PRINT_UNDONE, ref dwReadLen) != 0)
+                        // The read length matches the size of TempBuffer; changing either value
+                        // alone lets the native call write past the buffer.
+                        if (ByReadPort(iDevNum, pTempBuffer, 10, ref dwReadLen) != 0)
                         {
                             CloseDevPort(iDevNum);
                             iOpenPortCount++;
@@ -754,7 +751,7 @@ namespace PrintCtrl
             {
                 pPrintCtrl = new byte[1];
                 // Byte value 10 is sent as a single control byte to feed a line before the cut.
-                pPrintCtrl[0] = STATUS_PRINT_UNDONE;
+                pPrintCtrl[0] = 0x0a;
 
                 if (ByWritePort(iDevNum, pPrintCtrl, 1, ref dwWriteLen) != 0)
                 {
@@ -971,9 +968,7 @@ namespace PrintCtrl
                 pEnableFunction[6] = 0x01;
                 pEnableFunction[7] = 0x00;
                 pEnableFunction[8] = 0x5f;
-                // This byte reuses STATUS_PRINT_UNDONE for its value of 10; changing that constant
-                // changes the command.
-                pEnableFunction[9] = STATUS_PRINT_UNDONE;
+                pEnableFunction[9] = 0x0a;
             }
             else				//关闭该功能
             {
@@ -986,7 +981,7 @@ namespace PrintCtrl
                 pEnableFunction[6] = 0x00;
                 pEnableFunction[7] = 0x00;
                 pEnableFunction[8] = 0x5f;
-                pEnableFunction[9] = STATUS_PRINT_UNDONE;
+                pEnableFunction[9] = 0x0a;
             }
 
             // The command is ten bytes long, so fewer bytes written means the printer did not get
