@@ -151,9 +151,9 @@ namespace PrintCtrlDemo_Receipt
         {
             int iPrinterStatus = -1;
 
-            // The literal 1 here has the same value as OPERATION_OK. If the open fails, the method
-            // returns before anything else, and the port is not closed.
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            // If the open fails, the method returns before anything else, and the port is not
+            // closed.
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open COM port failed!");
                 return false;
@@ -249,7 +249,7 @@ namespace PrintCtrlDemo_Receipt
         {
             int iPrinterStatus = -1;
 
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open LPT port failed!");
                 return false;
@@ -341,7 +341,7 @@ namespace PrintCtrlDemo_Receipt
         {
             int iPrinterStatus = -1;
 
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open USB port failed!");
                 return false;
@@ -432,7 +432,7 @@ namespace PrintCtrlDemo_Receipt
         {
             int iPrinterStatus = -1;
 
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open NET port failed!");
                 return false;
@@ -588,16 +588,16 @@ namespace PrintCtrlDemo_Receipt
             MainForm.PortName = comboBox_DevNum.SelectedIndex + 1;
             switch (MainForm.PortName)
             {
-                case 1:
+                case MainForm.COM_PORT:
                     iDeviceNum = MainForm.COM_PORT;
                     break;
-                case 2:
+                case MainForm.LPT_PORT:
                     iDeviceNum = MainForm.LPT_PORT;
                     break;
-                case 3:
+                case MainForm.USB_API_PORT:
                     iDeviceNum = MainForm.USB_API_PORT;
                     break;
-                case 4:
+                case MainForm.NET_PORT:
                     iDeviceNum = MainForm.NET_PORT;
                     break;
                 default:
@@ -623,7 +623,7 @@ namespace PrintCtrlDemo_Receipt
         {
             // Each print-control action opens the port, does one operation and closes it again, so
             // no port stays open between button presses.
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open port failed!");
                 return;
@@ -650,7 +650,7 @@ namespace PrintCtrlDemo_Receipt
 
         private void button_Enable_Click(object sender, System.EventArgs e)
         {
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open port failed!");
                 return;
@@ -660,9 +660,9 @@ namespace PrintCtrlDemo_Receipt
                 TipsInfo("Open port successfully!");
             }
  
-            // The second argument is 1 for the Enable button and 0 for the Disable button. Only
-            // OPERATION_OK counts as success.
-            if (Demo.EnableFunction(iDeviceNum,1) == MainForm.OPERATION_OK)
+            // The second argument is STATUS_OK for the Enable button and 0 for the Disable button.
+            // Only OPERATION_OK counts as success.
+            if (Demo.EnableFunction(iDeviceNum, MainForm.STATUS_OK) == MainForm.OPERATION_OK)
             {
                 TipsInfo("Active Print-Control successfully!");
                 // The printer has to be recovered before the changed setting is used, according to
@@ -680,7 +680,7 @@ namespace PrintCtrlDemo_Receipt
 
         private void button_Disable_Click(object sender, System.EventArgs e)
         {
-            if (Demo.OpenDevPort(iDeviceNum) != 1)
+            if (Demo.OpenDevPort(iDeviceNum) != MainForm.OPERATION_OK)
             {
                 TipsInfo("Open port failed!");
                 return;
