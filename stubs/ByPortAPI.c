@@ -193,11 +193,16 @@ int BySetPortTimeout(int n, int iWriteTime, int iReadTime)
     return BY_PORT_SUCCESS;
 }
 
-/* Waits up to iTimeOut ms for the open device to be ready for events; 1 when it is. */
+/* Waits up to iTimeOut ms for the open device to be ready for events; 1 when it is. A signal
+   (mono's garbage collector sends them) restarts the wait. */
 static int WaitPort(int n, short events, int iTimeOut)
 {
     struct pollfd p = {dev[n].fd, events, 0};
-    return poll(&p, 1, iTimeOut) > 0;
+    int k;
+
+    while ((k = poll(&p, 1, iTimeOut)) < 0 && errno == EINTR)
+        ;
+    return k > 0;
 }
 
 int ByWritePort(int n, const char *cDataBuf, int iDataLen, int *dwWriteLen)
